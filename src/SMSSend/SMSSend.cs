@@ -1689,6 +1689,7 @@ namespace SMSSend
 
                 for (int i = 0; i < ADDRESSID_SZ.Length; i++)
                 {
+                    hex = ""; DATALen = 3;
                     TempID = int.Parse(ADDRESSID_SZ[i].ToString());
                     SendBuff[0] = (byte)(TempID);	        //站点编号
                     SendBuff[1] = (byte)(CODEAID);	        //功能码 3
