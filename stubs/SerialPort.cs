@@ -64,7 +64,7 @@ namespace SMSSend
         {
             byte[] chunk = new byte[256];
             int n;
-            while ((n = input.Read(chunk, 0, chunk.Length)) > 0)
+            while ((n = ReadDevice(chunk)) > 0)
             {
                 lock (received)
                 {
@@ -78,6 +78,19 @@ namespace SMSSend
                 {
                     handler(this, null);
                 }
+            }
+        }
+
+        // The device went away (the other end of the pty closed): nothing more arrives.
+        private int ReadDevice(byte[] chunk)
+        {
+            try
+            {
+                return input.Read(chunk, 0, chunk.Length);
+            }
+            catch (IOException)
+            {
+                return 0;
             }
         }
     }
