@@ -1236,7 +1236,7 @@ namespace SMSSend
                 }
                 string dt = DateTime.Now.ToString();
                 LogTextBox.AppendText("[" + dt + "] [" + msg + "]");
-                LogTextBox.AppendText("\r");
+                LogTextBox.AppendText("\n");
                 WriteLog(msg);
             }
         }

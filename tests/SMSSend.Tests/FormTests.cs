@@ -49,6 +49,7 @@ public class FormTests
         SMSConfig dlg = new SMSConfig();
         dlg.Show();
         TextBox readTime = Find<TextBox>(dlg, "DSAReadTime");
+        Assert.True(readTime.Visible);
         Assert.Equal("1", readTime.Text);
         readTime.Text = "5";
         Find<Button>(dlg, "IniButton1").PerformClick();
@@ -139,9 +140,9 @@ public class FormTests
 
             Assert.Contains("[下发->地址:1 十六进制指令:01 03 00 00 00 02 C4 0B]", log.Text);
             Assert.Contains("[收到->地址:1 十六进制指令:01 03 04 00 FD 02 64 6B 48]", log.Text);
-            Assert.Contains("十进制值为,第1个:253,第2个:612]", log.Text);
+            Assert.Contains(log.Lines, line => line.EndsWith("十进制值为,第1个:253,第2个:612]"));
             Assert.Contains("[下发->地址:2 十六进制指令:02 03 00 00 00 02 C4 38]", log.Text);
-            Assert.Contains("十进制值为,第1个:240,第2个:700]", log.Text);
+            Assert.Contains(log.Lines, line => line.EndsWith("十进制值为,第1个:240,第2个:700]"));
             ToolStripItem status = Find<StatusStrip>(form, "statusStrip1").Items["tSSB7"];
             Assert.Equal("COM1口传感器成功", status.Text);
         }

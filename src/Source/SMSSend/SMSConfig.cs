@@ -143,6 +143,7 @@ namespace SMSSend
 			iniTabControl.TabPages.Remove(tabPage4);
 			iniTabControl.TabPages.Remove(tabPage5);
 			iniTabControl.TabPages.Remove(tabPage6);
+			tabPage3.Show();
 
 			ReadIniFile();
 		}
