@@ -422,7 +422,7 @@ namespace SMSSend
 					else
 					{
 						bSendUser=false;
-						nSendNumber--;
+						if(!USERTHREAD) nSendNumber--;//发送线程未结束时不算处理完
 					}
 				}
 			}

@@ -129,7 +129,7 @@ namespace SMSSend.PubLibrary
 		public static void WirteLog(string logMsg)
 		{
 			StreamWriter sw = null;
-			string fileName = Application.StartupPath + @"\Log\" + DateTime.Now.ToShortDateString() + ".txt";
+			string fileName = Application.StartupPath + @"\Log\" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
 			Mutex mut = new Mutex();
 			try
 			{
@@ -171,7 +171,7 @@ namespace SMSSend.PubLibrary
 
             for (int i = 0; i < array.Count; i++)
             {
-                nIndex = str.IndexOf(array[i].ToString());
+                nIndex = ("," + str).IndexOf("," + array[i].ToString() + ",");
                 if (nIndex == -1) str = str + array[i].ToString() + ",";
             }
             if (str != "") str = str.Substring(0, str.Length - 1);

@@ -28,7 +28,7 @@ namespace SMSSend.DataAccess
 		/// 构造方法(3.提示为空方法).
 		/// </summary>
 		/// <param name="message">传入信息内容</param>
-		public SqlNullException(string message)
+		public SqlNullException(string message) : base(message)
 		{
 			try
 			{
@@ -46,7 +46,7 @@ namespace SMSSend.DataAccess
 		/// 构造方法(2.接受数据库异常).
 		/// </summary>
 		/// <param name="e">数据库异常</param>
-		public SqlNullException(SqlException e)
+		public SqlNullException(SqlException e) : base(e.Message, e)
 		{
 			//日志记录错误
 			try
