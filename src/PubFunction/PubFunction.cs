@@ -24,7 +24,7 @@ namespace SMSSend.PubLibrary
 		/// <param name="strMessageInfo"></param>
 		public static void ShowMessageInfo(string strMessageInfo)
 		{
-			MessageBox.Show(strMessageInfo,@Application.ProductName,MessageBoxButtons.OK,MessageBoxIcon.Information);	
+			MessageBox.Show(strMessageInfo,Application.ProductName,MessageBoxButtons.OK,MessageBoxIcon.Information);	
 		}
 	
 		public static void ShowMessageError(string strMessageInfo)

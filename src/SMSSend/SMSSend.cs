@@ -884,7 +884,7 @@ namespace SMSSend
         {
             try
             {
-                SRARTCOM = SMS.SMSStartService(COMPORT, BAUDRATE, (int)StopBits.Two, (int)8, (int)0, (int)0, CSCA);
+                SRARTCOM = SMS.SMSStartService(COMPORT, BAUDRATE, (int)StopBits.Two, 8, 0, 0, CSCA);
                 if (SRARTCOM == 1)
                 {
                     SendButton.Enabled = true;
@@ -1004,7 +1004,7 @@ namespace SMSSend
                 return false;
             }
             byte[] bNumber = System.Text.Encoding.UTF8.GetBytes(ANumber);
-            if (((ANumber.Length == 12) && (bNumber[0] != (byte)48)))
+            if (((ANumber.Length == 12) && (bNumber[0] != 48)))
             {
                 return false;
             }
@@ -1847,10 +1847,10 @@ namespace SMSSend
         /// <returns></returns>
         public byte CRC16_C(byte[] data, int nLength, int nRe)
         {
-            Byte CRCH = (Byte)(0xFF);
-            Byte CRCL = (Byte)(0xFF);
-            Byte CRCLSB = (Byte)(0x01);
-            Byte CRCPOLY = (Byte)(0xA0);
+            Byte CRCH = 0xFF;
+            Byte CRCL = 0xFF;
+            Byte CRCLSB = 0x01;
+            Byte CRCPOLY = 0xA0;
             Byte LSB;
             Byte tmp;
             for (int i = 0; i < nLength; i++)
