@@ -228,9 +228,9 @@ public partial class MainWindow : Window
         if (_isClosing) return;
         _isClosing = true;
         _settings.MainWindow = WindowPosition.Of(this) ?? _settings.MainWindow;
-        for (int itemCount = 0; itemCount < _settings.HistoryList.Length; itemCount++)
-            _settings.HistoryList[itemCount] = itemCount < DestinationComboBox.Items.Count
-                ? DestinationComboBox.Items[itemCount]?.ToString() ?? string.Empty
+        for (int index = 0; index < _settings.HistoryList.Length; index++)
+            _settings.HistoryList[index] = index < DestinationComboBox.Items.Count
+                ? DestinationComboBox.Items[index]?.ToString() ?? string.Empty
                 : string.Empty;
         _settings.Save();
     }

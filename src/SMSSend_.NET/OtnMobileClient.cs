@@ -11,7 +11,6 @@ namespace SMSSend;
 internal static class OtnMobileClient
 {
     private const string ServiceUrl = "http://otn.oracle.com/ws/oracle.otn.ws.mobile.OTNMobileWrapper";
-    private const string Namespace = "oracle.otn.ws.mobile.OTNMobileWrapper";
     private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
     private static readonly XNamespace OperationNamespace = "oracle.otn.ws.mobile.OTNMobileWrapper";
 
@@ -43,7 +42,7 @@ internal static class OtnMobileClient
     private static async Task<string> InvokeAsync(XElement parameters)
     {
         // Declare the operation namespace with the NS1 prefix and wrap the call in a SOAP envelope.
-        parameters.Add(new XAttribute(XNamespace.Xmlns + "NS1", Namespace));
+        parameters.Add(new XAttribute(XNamespace.Xmlns + "NS1", OperationNamespace.NamespaceName));
         XElement envelope = new(Soap + "Envelope",
             new XAttribute(XNamespace.Xmlns + "soap", Soap.NamespaceName),
             new XElement(Soap + "Body", parameters));
