@@ -96,8 +96,8 @@ namespace SMSSend.PubLibrary
         public static string ReadRegistryString(string Key, string DefaultValue)
         {
 
-            RegistryKey regKey = Registry.LocalMachine.CreateSubKey(RegKeyTitle);
-            return regKey.GetValue(Key, DefaultValue).ToString();
+            using (RegistryKey regKey = Registry.LocalMachine.OpenSubKey(RegKeyTitle))
+                return regKey == null ? DefaultValue : regKey.GetValue(Key, DefaultValue).ToString();
         }
 
         /// <summary>
@@ -111,8 +111,8 @@ namespace SMSSend.PubLibrary
             bool ret = false;
             try
             {
-                RegistryKey regKey = Registry.LocalMachine.CreateSubKey(RegKeyTitle);
-                regKey.SetValue(Key, Value);
+                using (RegistryKey regKey = Registry.LocalMachine.CreateSubKey(RegKeyTitle))
+                    regKey.SetValue(Key, Value);
                 ret = true;
             }
             catch
@@ -122,6 +122,7 @@ namespace SMSSend.PubLibrary
             return ret;
         }
 
+		private static Mutex mut = new Mutex();
 		/// <summary>
 		/// 写错误日志
 		/// </summary>
@@ -130,7 +131,6 @@ namespace SMSSend.PubLibrary
 		{
 			StreamWriter sw = null;
 			string fileName = Application.StartupPath + @"\Log\" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
-			Mutex mut = new Mutex();
 			try
 			{
 				mut.WaitOne();

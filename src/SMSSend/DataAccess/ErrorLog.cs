@@ -29,7 +29,7 @@ namespace SMSSend.DataAccess
 			string sErrorCode=e.ErrorCode.ToString();
 			try
 			{
-				string sErrorMessage1="LineNumber："+nErrorLineNumber.ToString()+" ---- "+"Procedure："+sErrorProcedureName.ToString();
+				string sErrorMessage1=sErrorMessage+" ---- "+"LineNumber："+nErrorLineNumber.ToString()+" ---- "+"Procedure："+sErrorProcedureName.ToString();
 				String sErrorSource1=sErrorSource;
 				string sErrorCode1="错误号："+nErrorNumber;
 

@@ -19,9 +19,8 @@ namespace SMSSend.DataAccess
 		/// <summary>
 		/// 构造方法.
 		/// </summary>
-		public SqlNullException()
+		public SqlNullException() : this("DataAccess类中静态成员 参数不能为空。")
 		{
-			SqlNullException ce=new SqlNullException("DataAccess类中静态成员 参数不能为空。");
 		}
 
 		/// <summary>
